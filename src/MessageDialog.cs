@@ -32,9 +32,8 @@ public partial class MessageDialog : Window
         MessageText.Text = text;
         SetIcon(image);
 
-        // ordered holds the primary result and preferred holds the rest. In YesNoCancel, Cancel
-        // comes before No so that Esc means Cancel.
-        var (ordered, preferred) = buttons switch
+        // In YesNoCancel, Cancel comes before No among the secondary results, so Esc means Cancel.
+        var (primary, secondary) = buttons switch
         {
             MessageBoxButton.OKCancel => (new[] { MessageBoxResult.OK }, new[] { MessageBoxResult.Cancel }),
             MessageBoxButton.YesNo => (new[] { MessageBoxResult.Yes }, new[] { MessageBoxResult.No }),
@@ -46,16 +45,16 @@ public partial class MessageDialog : Window
         // Esc maps to the first secondary result, or to OK when OK is the only button. _result
         // starts at that value, so closing with the title bar X returns it too. For example, YesNo
         // closed with X gives No.
-        MessageBoxResult cancelResult = preferred.Length > 0 ? preferred[0] : MessageBoxResult.OK;
+        MessageBoxResult cancelResult = secondary.Length > 0 ? secondary[0] : MessageBoxResult.OK;
         _result = cancelResult;
         // A default that is not one of this set's buttons falls back to the primary one. The short
         // Show overloads pass OK, so YesNo ends up defaulting to Yes.
-        if (defaultResult == MessageBoxResult.None || !ordered.Concat(preferred).Contains(defaultResult))
-            defaultResult = ordered[0];
+        if (defaultResult == MessageBoxResult.None || !primary.Concat(secondary).Contains(defaultResult))
+            defaultResult = primary[0];
 
         // Secondary buttons are added first, so the primary button sits rightmost in the
         // right-aligned panel. Only the first button gets no left margin.
-        foreach (MessageBoxResult result in preferred.Concat(ordered))
+        foreach (MessageBoxResult result in secondary.Concat(primary))
         {
             var button = new Button
             {
@@ -65,7 +64,7 @@ public partial class MessageDialog : Window
                 IsDefault = result == defaultResult,
                 IsCancel = result == cancelResult,
             };
-            if (ordered.Contains(result))
+            if (primary.Contains(result))
                 button.SetResourceReference(StyleProperty, "PrimaryButton");
             button.Click += (_, _) => { _result = result; Close(); };
             ButtonsPanel.Children.Add(button);
