@@ -100,7 +100,7 @@ public partial class MessageDialog : Window
     {
         var (resource, glyph, glyphBrush) = image switch
         {
-            MessageBoxImage.Error => ("Bad", "✕", (Brush)Brushes.White),
+            MessageBoxImage.Error => ("Bad", "✕", Brushes.White),
             MessageBoxImage.Warning => ("Warn", "!", new SolidColorBrush(Color.FromRgb(0x0F, 0x13, 0x19))),
             MessageBoxImage.Question => ("Accent", "?", Brushes.White),
             MessageBoxImage.Information => ("Accent", "i", Brushes.White),
