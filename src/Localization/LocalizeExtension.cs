@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Markup;
-using Shared.Localization;
 
 namespace Shared.Localization;
 
